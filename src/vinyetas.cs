@@ -10,7 +10,7 @@ using UnityScript.Lang;
 public class vinyetas : UnityEngine.MonoBehaviour
 {
 	// inicialitzar 
-	public virtual void start (  )  {
+	public virtual void Start (  )  {
 		
 		// These assignments override whatever counts were set in the inspector.
 		numVinyetas = 3;
@@ -123,8 +123,8 @@ public class vinyetas : UnityEngine.MonoBehaviour
 	public virtual void iniciTweenMarxa (  )  {
 		if (boolFase) {
 			// numActual counts destroyed panels; the scene change fires when the last panel begins
-			// leaving, since all earlier ones have already been destroyed by then.
-			if ((numActual == numVinyetas)) {
+			// leaving, when the numVinyetas - 1 earlier ones have already been destroyed.
+			if ((numActual == (numVinyetas - 1))) {
 				Debug.Log("INICIMARXA TransitionScenes");
 				((ClicksController)(MenuObj.GetComponent(typeof(ClicksController)))).TransitionScenes();
 				// Reset so the next phase can count again from zero.
