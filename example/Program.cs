@@ -107,7 +107,7 @@ public static class Program
 			+ " gir " + GameObject.Find("spinner").transform.eulerAngles.y + " obstacle " + GameObject.Find("obstacle").transform.position.z;
 	}
 	
-	static string Text ( string nom  )  {
+	public static string Text ( string nom  )  {
 		return ((tk2dTextMesh)GameObject.Find(nom).GetComponent(typeof(tk2dTextMesh))).text;
 	}
 }

@@ -27,8 +27,6 @@ public class JobsTests
 	
 	float Barra { get { return punts.barraVida.transform.localScale.x; } }
 	
-	static string Text ( string nom  )  { return ((tk2dTextMesh)GameObject.Find(nom).GetComponent(typeof(tk2dTextMesh))).text; }
-	
 	static string Causa { get { return ((ControlHero)GameObject.Find("personatge").GetComponent(typeof(ControlHero))).causa; } }
 	
 	int Vinyetes { get { return comic.Historyeta.transform.Cast<Transform>().Count(); } }
@@ -91,17 +89,17 @@ public class JobsTests
 	public void StarsArePaddedToThreeDigits (  )  {
 		Ordre("empezarPuntuar");
 		Ordre("cogeEstrella");
-		Assert.Equal("001", Text("TextEstrelles"));
+		Assert.Equal("001", Program.Text("TextEstrelles"));
 		for (int i = 1; i < 10; i++) punts.cogeEstrella();
-		Assert.Equal("010", Text("TextEstrelles"));
+		Assert.Equal("010", Program.Text("TextEstrelles"));
 		for (int i = 10; i < 100; i++) punts.cogeEstrella();
-		Assert.Equal("100", Text("TextEstrelles"));
+		Assert.Equal("100", Program.Text("TextEstrelles"));
 	}
 	
 	[Fact]
 	public void YearsShowOnTheirText (  )  {
 		Ordre("cogeMetros 1492");
-		Assert.Equal("1492", Text("TextYears"));
+		Assert.Equal("1492", Program.Text("TextYears"));
 	}
 	
 	[Fact]
@@ -118,13 +116,13 @@ public class JobsTests
 		Temps(40);
 		Ordre("FinJuegoPuntuar false 7");
 		Ordre("reiniciar");
-		Assert.Equal("000", Text("TextEstrelles"));
+		Assert.Equal("000", Program.Text("TextEstrelles"));
 		Assert.True(punts.muerte);
 		Temps(2.05);
 		Assert.Equal(1, Barra);
 		Assert.False(punts.muerte);
 		Assert.Equal(0, punts.puntsEstrelles);
-		Assert.Equal("", Text("EstrellesFin") + Text("YearsFin"));
+		Assert.Equal("", Program.Text("EstrellesFin") + Program.Text("YearsFin"));
 	}
 	
 	[Fact]
@@ -132,7 +130,7 @@ public class JobsTests
 		Ordre("empezarPuntuar");
 		Ordre("cogeEstrella");
 		Ordre("FinJuegoPuntuar true 12");
-		Assert.Equal("1 12", Text("EstrellesFin") + " " + Text("YearsFin"));
+		Assert.Equal("1 12", Program.Text("EstrellesFin") + " " + Program.Text("YearsFin"));
 		Assert.True(((gestorFinalPoints)GameObject.Find("PivotFin3").GetComponent(typeof(gestorFinalPoints))).ganador);
 	}
 	
