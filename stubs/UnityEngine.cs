@@ -165,7 +165,7 @@ namespace UnityEngine
 						Cridar(script, "Update", null);
 					}
 			rutines.RemoveAll(rutina => !rutina.MoveNext());
-			foreach (Object obj in destruir.ToArray()) {
+			foreach (Object obj in destruir) {
 				if (obj is GameObject g) Treure(g);
 				else ((Component)obj).gameObject.components.Remove((Component)obj);
 			}

@@ -29,6 +29,9 @@ public class JobsTests
 	
 	static string Causa { get { return ((ControlHero)GameObject.Find("personatge").GetComponent(typeof(ControlHero))).causa; } }
 	
+	// la imatge de la vinyeta dins del pivot numero n
+	static string Imatge ( int n  )  { return ((tk2dSprite)Objecte("PivotVinyeta_" + n).Cast<Transform>().Single().gameObject.GetComponent(typeof(tk2dSprite))).spriteName; }
+	
 	int Vinyetes { get { return comic.Historyeta.transform.Cast<Transform>().Count(); } }
 	
 	[Fact]
@@ -141,7 +144,7 @@ public class JobsTests
 		Assert.Equal(384 + 550, Objecte("logoCyvarex").position.y);
 		Temps(5.5);
 		Assert.Equal(2, Vinyetes);
-		Assert.Equal("vinyeta1", ((tk2dSprite)Objecte("PivotVinyeta_1").Cast<Transform>().Single().gameObject.GetComponent(typeof(tk2dSprite))).spriteName);
+		Assert.Equal("vinyeta1", Imatge(1));
 		Temps(3.6);
 		Assert.True(punts.LifeController);
 		Assert.Null(GameObject.Find("logoCyvarex"));
@@ -154,7 +157,7 @@ public class JobsTests
 		Ordre("moureInicials");
 		Temps(12);
 		Ordre("moureFinals");
-		Assert.Equal("vinyeta4", ((tk2dSprite)Objecte("PivotVinyeta_4").Cast<Transform>().Single().gameObject.GetComponent(typeof(tk2dSprite))).spriteName);
+		Assert.Equal("vinyeta4", Imatge(4));
 		Temps(5.9);
 		Assert.NotNull(GameObject.Find("skip"));
 		Temps(0.2);
