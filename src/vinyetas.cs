@@ -52,8 +52,7 @@ public class vinyetas : UnityEngine.MonoBehaviour
 	}
 	
 	public virtual void posarCyvarex (  )  {
-		// The GameObject created here is replaced right away by the instance.
-		GameObject vinyeta = new GameObject();
+		GameObject vinyeta = null;
 		vinyeta = (GameObject)UnityEngine.Object.Instantiate(prefabcyvarex);
 		vinyeta.transform.name = "logoCyvarex";
 		// col·loquem l'estrella dalt
@@ -75,6 +74,7 @@ public class vinyetas : UnityEngine.MonoBehaviour
 	public virtual void moureFinals (  )  {
 		posarCyvarex();
 		boolFase = false;
+		numActual = 0;
 		for (int i = 0; (i < numVinyetasFi); i++) {
 			GameObject vinyeta = null;
 			
@@ -132,7 +132,7 @@ public class vinyetas : UnityEngine.MonoBehaviour
 				treureCyvarex();
 			}
 		} else {
-			if ((numActual == numVinyetasFi)) {
+			if ((numActual == (numVinyetasFi - 1))) {
 				numActual = 0;
 				treureCyvarex();
 				Debug.Log("INICIMARXA CartelaFinJuego");

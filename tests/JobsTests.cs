@@ -152,10 +152,14 @@ public class JobsTests
 		Assert.Equal(0, Vinyetes);
 	}
 	
-	[Fact]
-	public void EndingComicBringsTheCardAndRemovesSkip (  )  {
-		Ordre("moureInicials");
-		Temps(12);
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void EndingComicBringsTheCardAndRemovesSkip ( bool despresInici  )  {
+		if (despresInici) {
+			Ordre("moureInicials");
+			Temps(12);
+		}
 		Ordre("moureFinals");
 		Assert.Equal("vinyeta4", Imatge(4));
 		Temps(5.9);
