@@ -28,7 +28,7 @@ public class pointsGestor : UnityEngine.MonoBehaviour
 			// from starting twice.
 			if (((barraVida.transform.localScale.x  < unitX) && (!muerte))) {
 				muerte = true;
-				((ControlHero)(GameObject.Find("personatge").GetComponent(typeof(ControlHero))) ).StartCoroutine( ((ControlHero)(((ControlHero)(GameObject.Find("personatge").GetComponent(typeof(ControlHero))) )) ).HeroDead("cansat") );
+				((ControlHero)(GameObject.Find("personatge").GetComponent(typeof(ControlHero))) ).StartCoroutine( ((ControlHero)(GameObject.Find("personatge").GetComponent(typeof(ControlHero))) ).HeroDead("cansat") );
 				// Draining stops after death until volverPuntuar sets LifeController again.
 				LifeController = false;
 			}

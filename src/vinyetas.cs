@@ -43,7 +43,7 @@ public class vinyetas : UnityEngine.MonoBehaviour
 			// l'àrea de visió
 			vinyeta.transform.position = new Vector3(2000, vinyeta.transform.position.y, vinyeta.transform.position.z);
 			vinyeta.transform.parent = pivotVinyeta.transform;
-			((VinyetaSimple)((VinyetaSimple)vinyeta.GetComponent(typeof(VinyetaSimple))) ).spriteReciver(("vinyeta" + RuntimeServices.op_Addition("", i)));
+			((VinyetaSimple)(vinyeta.GetComponent(typeof(VinyetaSimple))) ).spriteReciver(("vinyeta" + RuntimeServices.op_Addition("", i)));
 			
 			// Index i staggers each panel's start by (tempsParat + tempsEntra) * i seconds.
 			mouVinyeta(pivotVinyeta,i);
@@ -94,7 +94,7 @@ public class vinyetas : UnityEngine.MonoBehaviour
 			vinyeta.transform.position = new Vector3(2000, vinyeta.transform.position.y, vinyeta.transform.position.z);
 			vinyeta.transform.parent = pivotVinyeta.transform;
 			Debug.Log(("vinyeta+num " + RuntimeServices.op_Addition(RuntimeServices.op_Addition("vinyeta", ""), actualNum)));
-			((VinyetaSimple)((VinyetaSimple)vinyeta.GetComponent(typeof(VinyetaSimple))) ).spriteReciver(("vinyeta" + RuntimeServices.op_Addition("", actualNum)));
+			((VinyetaSimple)(vinyeta.GetComponent(typeof(VinyetaSimple))) ).spriteReciver(("vinyeta" + RuntimeServices.op_Addition("", actualNum)));
 
 			// Local i, not actualNum, is used for delay so the ending sequence starts without
 			// waiting for the opening panels.
