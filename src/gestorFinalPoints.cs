@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 // Cartela del final del joc: estrelles i anys
@@ -8,9 +7,9 @@ public class gestorFinalPoints : UnityEngine.MonoBehaviour
 {
 	public virtual void puntuarTime ( bool ganador , int estrelles , int anys  )  {
 		this.ganador = ganador;
-		textEstrelles.text = RuntimeServices.op_Addition("", estrelles);
+		textEstrelles.text = estrelles.ToString();
 		textEstrelles.Commit();
-		textAnys.text = RuntimeServices.op_Addition("", anys);
+		textAnys.text = anys.ToString();
 		textAnys.Commit();
 	}
 	

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -63,12 +62,12 @@ public class pointsGestor : UnityEngine.MonoBehaviour
 		
 		puntsEstrelles++;
 		// Pads the count to three digits: 7 gives "007", 42 gives "042", 150 gives "150".
-		string punts = ("00" + RuntimeServices.op_Addition("", puntsEstrelles));
+		string punts = ("00" + puntsEstrelles);
 		if (((puntsEstrelles > 9) && (puntsEstrelles < 100))) {
-			punts = ("0" + RuntimeServices.op_Addition("", puntsEstrelles));
+			punts = ("0" + puntsEstrelles);
 		}
 		if ((puntsEstrelles > 99)) {
-			punts = RuntimeServices.op_Addition("", puntsEstrelles);
+			punts = puntsEstrelles.ToString();
 		}
 		sprite.text = punts;
 		sprite.Commit();

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using System.Collections;
 using UnityEngine;
 using UnityScript.Lang;
@@ -34,16 +33,16 @@ public class vinyetas : UnityEngine.MonoBehaviour
 			
 			
 			GameObject pivotVinyeta = new GameObject();
-			Debug.Log(("VINYETA " + RuntimeServices.op_Addition("", i)));
+			Debug.Log(("VINYETA " + i));
 			pivotVinyeta.transform.parent = Historyeta.transform;
-			pivotVinyeta.name = ("PivotVinyeta_" + RuntimeServices.op_Addition("", i));
+			pivotVinyeta.name = ("PivotVinyeta_" + i);
 			vinyeta = (GameObject)UnityEngine.Object.Instantiate(prefab1);
 			
 			// posar la vinyeta al pivot, situada a la dreta fora de 
 			// l'àrea de visió
 			vinyeta.transform.position = new Vector3(2000, vinyeta.transform.position.y, vinyeta.transform.position.z);
 			vinyeta.transform.parent = pivotVinyeta.transform;
-			((VinyetaSimple)(vinyeta.GetComponent(typeof(VinyetaSimple))) ).spriteReciver(("vinyeta" + RuntimeServices.op_Addition("", i)));
+			((VinyetaSimple)(vinyeta.GetComponent(typeof(VinyetaSimple))) ).spriteReciver(("vinyeta" + i));
 			
 			// Index i staggers each panel's start by (tempsParat + tempsEntra) * i seconds.
 			mouVinyeta(pivotVinyeta,i);
@@ -84,8 +83,8 @@ public class vinyetas : UnityEngine.MonoBehaviour
 			// names do not clash.
 			int actualNum = numVinyetas + i;
 			pivotVinyeta.transform.parent = Historyeta.transform;
-			pivotVinyeta.name = ("PivotVinyeta_" + RuntimeServices.op_Addition("", actualNum));
-			Debug.Log(("VINYETA " + RuntimeServices.op_Addition("", pivotVinyeta.name)));
+			pivotVinyeta.name = ("PivotVinyeta_" + actualNum);
+			Debug.Log(("VINYETA " + pivotVinyeta.name));
 			
 			vinyeta = (GameObject)UnityEngine.Object.Instantiate(prefab1);
 			
@@ -93,8 +92,8 @@ public class vinyetas : UnityEngine.MonoBehaviour
 			// l'àrea de visió
 			vinyeta.transform.position = new Vector3(2000, vinyeta.transform.position.y, vinyeta.transform.position.z);
 			vinyeta.transform.parent = pivotVinyeta.transform;
-			Debug.Log(("vinyeta+num " + RuntimeServices.op_Addition(RuntimeServices.op_Addition("vinyeta", ""), actualNum)));
-			((VinyetaSimple)(vinyeta.GetComponent(typeof(VinyetaSimple))) ).spriteReciver(("vinyeta" + RuntimeServices.op_Addition("", actualNum)));
+			Debug.Log(("vinyeta+num " + ("vinyeta" + actualNum)));
+			((VinyetaSimple)(vinyeta.GetComponent(typeof(VinyetaSimple))) ).spriteReciver(("vinyeta" + actualNum));
 
 			// Local i, not actualNum, is used for delay so the ending sequence starts without
 			// waiting for the opening panels.

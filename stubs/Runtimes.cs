@@ -1,13 +1,5 @@
-// Stand-ins for the two script runtimes the compiled scripts call: Boo's string addition and
-// UnityScript's enumeration helpers.
+// Stand-in for the UnityScript runtime's enumeration helpers.
 using System.Collections;
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices {
-		public static string op_Addition ( string a , object b  )  { return a + b; }
-	}
-}
 
 namespace UnityScript.Lang
 {
