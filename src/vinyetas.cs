@@ -1,7 +1,5 @@
 using System;
-using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 
 // Gesior de les vinyetes del principi i el final
 // afegeix, canvia imatges i mou les vinyetes
@@ -147,14 +145,10 @@ public class vinyetas : UnityEngine.MonoBehaviour
 		// hem d'esperar finalitzar tweens abans de destruir
 		// sinó els onComplete porten referències perdudes
 		
-		Transform pivotVinyeta;
 		// Tweens on every pivot are stopped first so no pending completion callback refers to a
 		// destroyed pivot.
-		IEnumerator enumerator98 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(Historyeta.transform);
-		while (enumerator98.MoveNext()) { 
-			pivotVinyeta = (Transform)enumerator98.Current;
+		foreach (Transform pivotVinyeta in Historyeta.transform) {
 			iTween.Stop(pivotVinyeta.transform.gameObject);
-			UnityScript.Lang.UnityRuntimeServices.Update(enumerator98, (object)pivotVinyeta);
 			// Destroy is deferred to end of frame in Unity, so the pivots stay valid while this
 			// loop continues.
 			destroyVinyetes();
@@ -192,13 +186,9 @@ public class vinyetas : UnityEngine.MonoBehaviour
 	
 	// destruim directament els pivots amb les vinyetes
 	public virtual void destroyVinyetes (  )  {
-		Transform pivotVinyeta;
-		IEnumerator enumerator97 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(Historyeta.transform);
-		while (enumerator97.MoveNext()) { 
-			pivotVinyeta = (Transform)enumerator97.Current;
+		foreach (Transform pivotVinyeta in Historyeta.transform) {
 			// Each pivot's panel child goes with it.
 			UnityEngine.Object.Destroy(pivotVinyeta.transform.gameObject);
-			UnityScript.Lang.UnityRuntimeServices.Update(enumerator97, (object)pivotVinyeta);
 		}
 	}
 	
