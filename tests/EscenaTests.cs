@@ -1,4 +1,4 @@
-// One test a job, through the scene the start builds; they share that static scene, so one class
+// Tests run through the scene the start builds; they share that static scene, so one class
 // keeps them running one at a time.
 using System;
 using System.IO;
@@ -6,13 +6,13 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class JobsTests
+public class EscenaTests
 {
 	pointsGestor punts;
 	vinyetas comic;
 	StringWriter sortida = new StringWriter();
 	
-	public JobsTests (  )  {
+	public EscenaTests (  )  {
 		Console.SetOut(sortida);
 		Program.Escena();
 		punts = Program.punts;
